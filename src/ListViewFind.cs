@@ -44,14 +44,13 @@ namespace evteTra.ListViewUtil
             return FindItem(buscar, flags, -1);
         }
         /// <summary>
-        /// Busca el elemento indicado en buscar, empezando en la posición comprendidad
-        /// entre iStart y el número de elementos del ListView (inclusive en este)
+        /// Busca el elemento indicado en buscar, empezando en el siguiente a iStart,
         /// y con los flags indicados.
         /// </summary>
         /// <param name="buscar">texto a buscar.</param>
         /// <param name="flags">flags para el tipo de búsqueda.</param>
-        /// <param name="iStart">índice del elemento por el que se empezará a buscar,
-        /// incluyendolo en la búsqueda.</param>
+        /// <param name="iStart">índice del elemento tras el que se empezará a buscar,
+        /// excluyéndolo de la búsqueda.</param>
         /// <returns>el índice del elemento buscado, o –1 en otro caso.</returns>
         public int FindItem(string buscar, FindItemFlags flags, int iStart)
         {
