@@ -1,7 +1,6 @@
 /* Stand-in for Windows' user32.dll, which no machine here has. It serves the one call that
    ListViewFind makes, LVM_FINDITEM, by searching the Mono ListView behind the window handle. */
 #include <mono/metadata/appdomain.h>
-#include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
 #include <mono/metadata/object.h>
 
