@@ -61,9 +61,7 @@ namespace evteTra.ListViewUtil
             // The message's start index is exclusive: the search begins with the item after
             // iStart, so -1 searches from the first item. Reading this.Handle creates the window
             // handle if it does not exist yet.
-            int index = SendMessageLVFIND(this.Handle, LVM_FINDITEM, iStart, ref lvfi);
-
-            return index;
+            return SendMessageLVFIND(this.Handle, LVM_FINDITEM, iStart, ref lvfi);
         }
 
         /// <summary>
