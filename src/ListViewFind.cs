@@ -94,7 +94,7 @@ namespace evteTra.ListViewUtil
 
         /// <summary>
         /// Field order and types must match the native LVFINDINFO layout that SendMessage marshals;
-        /// the unnamed trailing fields only reserve space for the remaining members.
+        /// the unused trailing fields only reserve space for the remaining members.
         /// </summary>
         private struct tagLVFINDINFO
         {
